@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Management;
+using zenmerexTools = PelnoVo.qsrTools;
 
 namespace PelnoVo
 {

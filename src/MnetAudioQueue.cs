@@ -53,7 +53,7 @@ namespace PelnoVo
 			Boolean bAccepted = true;
 			lock (_lock)
 			{
-				if (_list.Count > _maxQueueLength)
+				if (_list.Count >= _maxQueueLength)
 				{
 					bAccepted = false;
 				}

@@ -44,9 +44,7 @@ namespace PelnoVo
 			Boolean bAccepted = true;
 			lock (_lock)
             {
-                // Uses greater-than, so the queue accepts one item beyond the limit: a limit of 10
-                // admits an eleventh Add before refusing.
-                if (_list.Count > _maxQueueLength)
+                if (_list.Count >= _maxQueueLength)
                 {
                     bAccepted = false;
                 }

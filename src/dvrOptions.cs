@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using QSRRegistry = PelnoVo.ZENMEREXRegistry;
 
 namespace PelnoVo {
     public class dvrOptions {

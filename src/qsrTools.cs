@@ -8,6 +8,7 @@ using System.IO;
 using System.Diagnostics;
 using Microsoft.Win32;
 using System.Net.NetworkInformation;
+using qsrPropertyBag = PelnoVo.zenmerexPropertyBag;
 
 
 namespace PelnoVo
@@ -1010,14 +1011,15 @@ namespace PelnoVo
         /// </summary>
         public static bool DirectoryCopyEx(string sourceDirName, string destDirName, bool copySubDirs, bool overWriteExisting)
         {
-            // Get the subdirectories for the specified directory.
             DirectoryInfo dir = new DirectoryInfo(sourceDirName);
-            DirectoryInfo[] dirs = dir.GetDirectories();
 
             if (!dir.Exists)
             {
                 return false;
             }
+
+            // Get the subdirectories for the specified directory.
+            DirectoryInfo[] dirs = dir.GetDirectories();
 
             // If the destination directory doesn't exist, create it. 
             if (!Directory.Exists(destDirName))

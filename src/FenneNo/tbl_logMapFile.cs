@@ -649,14 +649,24 @@ namespace PelnoVo.FenneNo
         /// </summary>
         public bool addMap(string csvField, string logClass, int logRecordIndex)
         {
-            return false;
+            int idx = Array.IndexOf(m_csvFields, csvField);
+            if (idx < 0)
+                return false;
+            // one mapping a field: an existing mapping of this field is updated
+            tbl_csvMapping cm = m_csvLogMap.FirstOrDefault(m => m.csvFieldIndex == idx);
+            if (cm == null)
+                m_csvLogMap.Add(new tbl_csvMapping(idx, logClass, logRecordIndex));
+            else
+                cm.setMap(logClass, logRecordIndex);
+            return true;
         }
         /// <summary>
         /// remove csv/log file field mapping
         /// </summary>
         public void removeMap(string csvField)
         {
-            
+            int idx = Array.IndexOf(m_csvFields, csvField);
+            m_csvLogMap.RemoveAll(m => m.csvFieldIndex == idx);
         }
     }
 }

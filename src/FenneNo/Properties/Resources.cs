@@ -6,27 +6,7 @@ namespace PelnoVo.FenneNo.Properties {
     // class via a tool like ResGen or Visual Studio.
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     internal partial class Resources {
-        /// <summary>
-        /// Returns null when the resource is missing, since the cast of a null object to Bitmap
-        /// does not throw; callers assigning it to a button image get no image rather than an
-        /// error.
-        /// </summary>
-        public static System.Drawing.Bitmap buttonEdit {
-            get {
-                object obj = ResourceManager.GetObject("buttonEdit", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        public static System.Drawing.Bitmap open_icon_16x16px {
-            get {
-                object obj = ResourceManager.GetObject("open_icon_16x16px", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
         /// <summary>
         /// Looked up by its exact resource name string, so renaming the entry in the resource file
         /// without changing this string makes the property return null.
