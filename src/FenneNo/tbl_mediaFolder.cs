@@ -4,7 +4,7 @@ using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 //
-using qsrTools;
+using qsrPropertyBag = PelnoVo.zenmerexPropertyBag;
 
 namespace PelnoVo.FenneNo
 {
@@ -145,7 +145,7 @@ namespace PelnoVo.FenneNo
             string[] spx = sp1[4].Split(',');//channels
             //
             tbl_mediaGroup gp = null;
-            string dpath = qsrTools.qsrTools.dirname(mp4);
+            string dpath = qsrTools.dirname(mp4);
             // The extension is taken as the last 4 characters, which fits ".mp4", ".mpg" and
             // ".avi".
             string fext = mp4.Substring(mp4.Length - 4);
@@ -541,11 +541,11 @@ namespace PelnoVo.FenneNo
             }// if folder
             //
             //
-            string path = qsrTools.qsrTools.parseTemplateEx(fileName, aMap);
+            string path = qsrTools.parseTemplateEx(fileName, aMap);
             // check for extension
             string fExt = "";
             //
-            if (qsrTools.qsrTools.basename(path) == "")
+            if (qsrTools.basename(path) == "")
             {
                 // A path with no file part gets a default "noname" file name, using the template
                 // in fileName and index 000 in path.

@@ -343,7 +343,7 @@ namespace PelnoVo.FenneNo
                 string tc       = lvi.SubItems[9].Text; // media segment
                 string media    = lvi.SubItems[10].Text; // tc-in
 
-                m_selectedMediaGroupName = media;
+                m_selectedMediaGroupName = lvi.SubItems[11].Text; // media file
                 m_selectedMediaGroup = ((tbl_mediaGroup)lvi.Tag);
 
                 Close();
