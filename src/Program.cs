@@ -8,7 +8,8 @@ namespace PelnoVo
 	{
 		const string usage = "usage: VideoPlayer [audit [MEDIAFOLDER [NAVFILE]]]\n"
 			+ "       VideoPlayer nav NAVFILE INDEX [MEDIAFOLDER]\n"
-			+ "       VideoPlayer logmap LOGFILE";
+			+ "       VideoPlayer logmap LOGFILE\n"
+			+ "       VideoPlayer setup";
 
 		[STAThread]
 		static void Main(string[] args)
@@ -45,6 +46,11 @@ namespace PelnoVo
 					Console.WriteLine("media group: " + (lo_record.mediaSegment != null
 						? lo_folder.findMediaGroupId(lo_record.mediaSegment) + " " + lo_record.mediaSegment.baseName : "none"));
 					Console.WriteLine("in-point: " + lo_record.mediaInPoint);
+					break;
+				case "setup":
+					PelnoVoLicenseInfo lo_info = new PelnoVoLicenseInfo();
+					new PelnoVoLicense().getSerialNumber(ref lo_info, "", "");
+					Application.Run(new setup(ref lo_options, ref lo_info, null));
 					break;
 				case "logmap":
 					if (args.Length < 2) goto default;

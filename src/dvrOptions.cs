@@ -1,5 +1,8 @@
 using System;
 using System.Drawing;
+using System.Globalization;
+using System.Reflection;
+using System.Xml;
 using System.Windows.Forms;
 using QSRRegistry = PelnoVo.ZENMEREXRegistry;
 
@@ -511,8 +514,34 @@ namespace PelnoVo {
         /// Load options from an XML file
         /// -----------------------------
     public bool loadXML(string fileName) {
-        return false;
+        XmlDocument lx_doc = new XmlDocument();
+        try {
+            lx_doc.Load(fileName);
+            foreach (string ls_name in xmlValueNames) {
+                XmlNode lx_node = lx_doc.DocumentElement.SelectSingleNode(ls_name);
+                if (lx_node != null) {
+                    FieldInfo lx_field = xmlField(ls_name);
+                    lx_field.SetValue(this, Convert.ChangeType(lx_node.InnerText, lx_field.FieldType, CultureInfo.InvariantCulture));
+                }
+            }
+        } catch {
+            return false;
+        }
+        return true;
     }
+
+        /// The values saveREG writes, under their registry names
+        private static readonly string[] xmlValueNames = {
+            "gl_optionsVersion", "gl_runFlag", "gs_registrationKey", "gs_registrationCode",
+            "gl_startX", "gl_startY", "gl_startHeight", "gl_startWidth", "gl_lastRun",
+            "gl_powerOnHours", "gl_powerCycleCount", "gl_serviceInterval", "gl_lastService",
+            "gb_alwaysOnTop", "gb_enableRemote", "gb_allowResize", "gb_preserveVideoAspect", "gb_videoAspect4x3",
+            "gs_lastMediaFile", "gs_lastNavFile", "gb_navShowSelectedMiddle", "gb_navShowSummary",
+            "gb_navShowSummaryWhenMinimised", "gb_navUseCNavEditor" };
+
+        private static FieldInfo xmlField(string a_name) {
+            return typeof(dvrOptions).GetField(a_name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase);
+        }
         #endregion XML
 
         #region Registry
@@ -727,7 +756,18 @@ namespace PelnoVo {
         /// Save options to an XML file
         /// ---------------------------
     public bool saveXML(string fileName) {
-        return false;
+        XmlDocument lx_doc = new XmlDocument();
+        XmlNode lx_root = lx_doc.AppendChild(lx_doc.CreateElement(productCode));
+        foreach (string ls_name in xmlValueNames) {
+            lx_root.AppendChild(lx_doc.CreateElement(ls_name)).InnerText
+                = Convert.ToString(xmlField(ls_name).GetValue(this), CultureInfo.InvariantCulture);
+        }
+        try {
+            lx_doc.Save(fileName);
+            return true;
+        } catch {
+            return false;
+        }
     }
 
 

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using Xunit;
 
 namespace PelnoVo.Tests
@@ -22,6 +23,28 @@ namespace PelnoVo.Tests
             Assert.Equal(12, loaded.startX);
             Assert.Equal("/media/run1", loaded.lastMediaFile);
             ZENMEREXRegistry.deleteKey("HKCU", options.CONST_REGISTRY_BASE, "xunit");
+        }
+
+        [Fact]
+        public void XmlRoundTripAndUnreadableFiles()
+        {
+            string dir = LogMapTests.TempDir();
+            dvrOptions options = new dvrOptions();
+            options.alwaysOnTop = true;
+            options.startWidth = 800;
+            options.lastNavFile = "/nav/line1.csv";
+            options.gl_powerOnHours = 1234567890123;
+            Assert.True(options.saveXML(Path.Combine(dir, "options.xml")));
+
+            dvrOptions loaded = new dvrOptions();
+            Assert.True(loaded.loadXML(Path.Combine(dir, "options.xml")));
+            Assert.True(loaded.alwaysOnTop);
+            Assert.Equal(800, loaded.startWidth);
+            Assert.Equal("/nav/line1.csv", loaded.lastNavFile);
+            Assert.Equal(1234567890123, loaded.gl_powerOnHours);
+            Assert.False(loaded.loadXML(Path.Combine(dir, "missing.xml")));
+            File.WriteAllText(Path.Combine(dir, "bad.xml"), "<VideoPlayer><gl_startX>abc</gl_startX>");
+            Assert.False(loaded.loadXML(Path.Combine(dir, "bad.xml")));
         }
 
         [Fact]

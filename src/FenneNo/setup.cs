@@ -92,6 +92,8 @@ namespace PelnoVo.FenneNo
 
             if (ib_dirty)
             {
+                ix_options.alwaysOnTop = cbx_alwaysOnTop.Checked;
+                ix_options.allowResize = cbx_allowResize.Checked;
                 ix_options.saveREG();
                 ib_dirty = false;
                 return doClose;                
@@ -165,6 +167,14 @@ namespace PelnoVo.FenneNo
             {
                 Close();
             }
+        }
+
+        private void cb_licensing_Click(object sender, System.EventArgs e)
+        {
+            MessageBox.Show((m_licenseInfo.productIsLicensed ? "LICENSED" : "NOT LICENSED")
+                + "\n\nUnit serial: " + m_licenseInfo.unitSerial
+                + "\nUSB serial: " + m_licenseInfo.USBserialNumber
+                + "\nLicence file: " + m_licenseInfo.licenseFile, "LICENSING");
         }
 
         private void cbx_alwaysOnTop_CheckedChanged(object sender, System.EventArgs e)
@@ -303,6 +313,7 @@ namespace PelnoVo.FenneNo
             this.cb_licensing.TabIndex = 3;
             this.cb_licensing.Text = "LICENSING";
             this.cb_licensing.UseVisualStyleBackColor = true;
+            this.cb_licensing.Click += new System.EventHandler(this.cb_licensing_Click);
             // 
             // setup
             // 
