@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using PelnoVo.FenneNo;
 
@@ -9,7 +10,10 @@ namespace PelnoVo
 		const string usage = "usage: VideoPlayer [audit [MEDIAFOLDER [NAVFILE]]]\n"
 			+ "       VideoPlayer nav NAVFILE INDEX [MEDIAFOLDER]\n"
 			+ "       VideoPlayer logmap LOGFILE\n"
-			+ "       VideoPlayer setup";
+			+ "       VideoPlayer setup\n"
+			+ "       VideoPlayer dvr STEP...   (set:NAME=VALUE get:NAME open record stop pause still:FILE\n"
+			+ "           stillrequest:FILE stillsave:FILE clipopen cliprecord clipstop clipclose bbopen\n"
+			+ "           bbrecord bbstop bbclose filename timecode wait:SECONDS close)";
 
 		[STAThread]
 		static void Main(string[] args)
@@ -51,6 +55,41 @@ namespace PelnoVo
 					PelnoVoLicenseInfo lo_info = new PelnoVoLicenseInfo();
 					new PelnoVoLicense().getSerialNumber(ref lo_info, "", "");
 					Application.Run(new setup(ref lo_options, ref lo_info, null));
+					break;
+				case "dvr":
+					INETmcEncoder lo_dvr = new PelnoVoDVR(0, 0, 1, 0);
+					for (int i = 1; i < args.Length; i++)
+					{
+						string[] lo_step = args[i].Split(new char[] { ':' }, 2);
+						string ls_arg = lo_step.Length > 1 ? lo_step[1] : "";
+						object lo_result;
+						switch (lo_step[0])
+						{
+							case "set": lo_result = lo_dvr.SetProperty(ls_arg.Split('=')[0], ls_arg.Substring(ls_arg.IndexOf('=') + 1)); break;
+							case "get": lo_result = lo_dvr.GetProperty(ls_arg); break;
+							case "open": lo_result = lo_dvr.Open(); break;
+							case "record": lo_result = lo_dvr.Record(); break;
+							case "stop": lo_result = lo_dvr.Stop(); break;
+							case "pause": lo_result = lo_dvr.Pause(); break;
+							case "still": lo_result = lo_dvr.Still(ls_arg); break;
+							case "stillrequest": lo_result = lo_dvr.StillRequest(ls_arg); break;
+							case "stillsave": lo_result = lo_dvr.StillSave(ls_arg); break;
+							case "clipopen": lo_result = lo_dvr.ClipOpen(); break;
+							case "cliprecord": lo_result = lo_dvr.ClipRecord(); break;
+							case "clipstop": lo_result = lo_dvr.ClipStop(); break;
+							case "clipclose": lo_result = lo_dvr.ClipClose(); break;
+							case "bbopen": lo_result = lo_dvr.BlackBoxOpen(); break;
+							case "bbrecord": lo_result = lo_dvr.BlackBoxRecord(); break;
+							case "bbstop": lo_result = lo_dvr.BlackBoxStop(); break;
+							case "bbclose": lo_result = lo_dvr.BlackBoxClose(); break;
+							case "filename": lo_result = lo_dvr.fileName; break;
+							case "timecode": lo_result = lo_dvr.recTimecode; break;
+							case "wait": Thread.Sleep((int)(Convert.ToDouble(ls_arg) * 1000)); lo_result = true; break;
+							case "close": lo_dvr.Close(); lo_result = ""; break;
+							default: lo_result = "unknown step"; break;
+						}
+						Console.WriteLine(args[i] + ": " + lo_result + " | " + lo_dvr.getErrorMessage());
+					}
 					break;
 				case "logmap":
 					if (args.Length < 2) goto default;
