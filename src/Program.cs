@@ -11,6 +11,7 @@ namespace PelnoVo
 			+ "       VideoPlayer nav NAVFILE INDEX [MEDIAFOLDER]\n"
 			+ "       VideoPlayer logmap LOGFILE\n"
 			+ "       VideoPlayer setup\n"
+			+ "       VideoPlayer gpio HOST PORT LETTER [0|1]\n"
 			+ "       VideoPlayer dvr STEP...   (set:NAME=VALUE get:NAME open record stop pause still:FILE\n"
 			+ "           stillrequest:FILE stillsave:FILE clipopen cliprecord clipstop clipclose bbopen\n"
 			+ "           bbrecord bbstop bbclose filename timecode wait:SECONDS close)";
@@ -90,6 +91,12 @@ namespace PelnoVo
 						}
 						Console.WriteLine(args[i] + ": " + lo_result + " | " + lo_dvr.getErrorMessage());
 					}
+					break;
+				case "gpio":
+					if (args.Length < 4) goto default;
+					Console.WriteLine(args.Length > 4
+						? PelnoVoGPIO.setGPIO(args[1], Convert.ToInt32(args[2]), args[3], args[4] == "1")
+						: PelnoVoGPIO.getGPIO(args[1], Convert.ToInt32(args[2]), args[3]));
 					break;
 				case "logmap":
 					if (args.Length < 2) goto default;

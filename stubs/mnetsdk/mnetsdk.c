@@ -3,6 +3,7 @@
  * the UDP command calls PelnoVoDVR makes. A command is one datagram to the encoder's command
  * port and its reply one datagram back.
  */
+#include <errno.h>
 #include <stdio.h>
 #include <string.h>
 #include <unistd.h>
@@ -59,8 +60,11 @@ int mnapi_send_udpcmdEx(const char *host, int port, const char *command, int tim
     tv.tv_sec = timeout / 1000;
     tv.tv_usec = (timeout % 1000) * 1000;
     setsockopt(fd, SOL_SOCKET, SO_RCVTIMEO, &tv, sizeof(tv));
+    /* a signal (Mono's garbage collector sends them) may interrupt the wait: wait again */
     if (send(fd, command, strlen(command), 0) >= 0)
-        n = recv(fd, reply, MAX_REPLY - 1, 0);
+        do
+            n = recv(fd, reply, MAX_REPLY - 1, 0);
+        while (n < 0 && errno == EINTR);
     reply[n > 0 ? n : 0] = 0;
     close(fd);
     return n;
