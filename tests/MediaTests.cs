@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PelnoVo.FenneNo;
 using Xunit;
@@ -126,7 +127,11 @@ namespace PelnoVo.Tests
             ListView data = LogMapTests.Field<ListView>(form, "lv_navData");
             Assert.Equal(new[] { "1", "00:15", rec1 }, data.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(9).Select(s => s.Text));
             Assert.Equal(new[] { "2", "01:00", rec2 }, data.Items[2].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(9).Select(s => s.Text));
-            form.Close();
+
+            data.Items[2].Selected = true;
+            typeof(w_mediaAudit).GetMethod("lv_navData_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+            Assert.Equal(rec2, form.selectedMediaGroupName);
+            Assert.Equal(rec2, form.selectedMediaGroup.baseName);
         }
 
         [Fact]
