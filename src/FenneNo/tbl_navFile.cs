@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 
 namespace PelnoVo.FenneNo
 {
@@ -29,10 +30,8 @@ namespace PelnoVo.FenneNo
                 if (f.Length < 6 || !DateTime.TryParseExact(f[0].Trim() + " " + f[1].Trim(), "dd/MM/yyyy HH:mm:ss",
                     CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
                     continue;
-                if (!double.TryParse(f[2], NumberStyles.Float, CultureInfo.InvariantCulture, out v[0])
-                    || !double.TryParse(f[3], NumberStyles.Float, CultureInfo.InvariantCulture, out v[1])
-                    || !double.TryParse(f[4], NumberStyles.Float, CultureInfo.InvariantCulture, out v[2])
-                    || !double.TryParse(f[5], NumberStyles.Float, CultureInfo.InvariantCulture, out v[3]))
+                // KP, DCC, EASTINGS, NORTHINGS
+                if (!Enumerable.Range(0, 4).All(i => double.TryParse(f[i + 2], NumberStyles.Float, CultureInfo.InvariantCulture, out v[i])))
                     continue;
                 //
                 tbl_navRecord r = new tbl_navRecord();
