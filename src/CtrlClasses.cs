@@ -18,11 +18,12 @@ namespace PelnoVo
    			// An unreachable host returns false without opening a socket.
    			if(PelnoVoLanProbe.ping(a_ipAddress))
 			{
+				TcpClient tcpc = null;
 				try
 				{
 					ASCIIEncoding asen = new ASCIIEncoding();
 
-					TcpClient tcpc = new TcpClient(a_ipAddress, a_ipPort);						
+					tcpc = new TcpClient(a_ipAddress, a_ipPort);						
 					NetworkStream ns = tcpc.GetStream();
 
 					// Only the first character names the port. An empty string throws inside the
@@ -64,6 +65,7 @@ namespace PelnoVo
 				catch
 				{ 
 					// catch all
+					if (tcpc != null) tcpc.Close();
 				}
 			}
 			else
@@ -79,11 +81,12 @@ namespace PelnoVo
                             
    			if(PelnoVoLanProbe.ping(a_ipAddress))
 			{
+				TcpClient tcpc = null;
 				try
 				{
 					ASCIIEncoding asen = new ASCIIEncoding();
 
-					TcpClient tcpc = new TcpClient(a_ipAddress, a_ipPort);						
+					tcpc = new TcpClient(a_ipAddress, a_ipPort);						
 					NetworkStream ns = tcpc.GetStream();
 
 					char gpioPort = a_gpioPort.Substring(0,1)[0];
@@ -91,7 +94,7 @@ namespace PelnoVo
 					String cmdStr      = gpioPort.ToString() + "=" + (a_value ? "1":"0") + "\n";
 					Byte[] cmdBytes   = Encoding.ASCII.GetBytes(cmdStr);
 					int retCount = 4;
-					String retString    = gpioPort.ToString() + "=1" ;
+					String retString    = gpioPort.ToString() + "=" + (a_value ? "1":"0");
 
 					// The port letter, "=", the digit and a newline are four bytes, matching
 					// retCount.
@@ -101,8 +104,7 @@ namespace PelnoVo
 					if(bytesRead > 0)
 					{
 						string returnData = asen.GetString(data, 0, bytesRead);
-						// True only when the controller answers the port letter followed by "=1".
-						// A write of 0 that is echoed as "=0" therefore returns false.
+						// True only when the controller echoes the port letter and the state written.
 						if(returnData.Substring(0, retString.Length) == retString)
 						{
 							retval = true;
@@ -119,6 +121,7 @@ namespace PelnoVo
 				catch
 				{ 
 					retval = false;
+					if (tcpc != null) tcpc.Close();
 				}
 			}
 			else
@@ -255,7 +258,10 @@ namespace PelnoVo
 
 			object rval = lx_registry.GetValue(a_keyName);
 			if(rval == null)
+			{
+				lx_registry.Close();
 				return a_default;
+			}
 
 			retval = rval.ToString();
 
@@ -296,6 +302,7 @@ namespace PelnoVo
 				}
 				catch (Exception ex1)
 				{
+					if (lx_registry != null) lx_registry.Close();
 					MessageBox.Show("deleteKey(" + a_keyPath + ", " + a_keyName + ")\n" +
 						"Error 1: " + ex.Message+ "\n" +
 						"Error 2: " + ex1.Message, ex1.Source);

@@ -69,7 +69,7 @@ namespace PelnoVo
         {
             int length = 0;
 
-            if (a_target[1] != '{')
+            if (a_target.Length < 2 || a_target[1] != '{')
             {
                 a_variable = "";
                 return 0;
@@ -566,7 +566,7 @@ namespace PelnoVo
             }
 
             returnString = pathname.Substring(idx + 1);
-            lastPath     = pathname.Substring(0, idx - 1);
+            lastPath     = pathname.Substring(0, Math.Max(idx - 1, 0));
             earlierIdx   = lastPath.LastIndexOf('\\');
             
             if (earlierIdx == -1)
@@ -773,7 +773,7 @@ namespace PelnoVo
                 // For a quoted value, the value ends at the next matching quote, and the text
                 // after it, minus leading blanks, is returned. Example: title="a b" x gives value
                 // "a b" and returns "x".
-                if ((value.Substring(0, 1) == "\"")	||	(value.Substring(0, 1) == "'"))
+                if ((value.Length > 0) && ((value.Substring(0, 1) == "\"")	||	(value.Substring(0, 1) == "'")))
                 {
                     if(value.Substring(0, 1) == "'")
                     {
@@ -843,7 +843,7 @@ namespace PelnoVo
                     {
                         ret_str = value.Substring(idx_blank + 1 - 1, value.Length - idx_blank);
                         value = value.Substring(0, idx_blank - 1);
-                        while ((ret_str.Substring(0, 1) == " ") || ((ret_str.Substring(0, 1)) == "\t"))
+                        while ((ret_str.Length > 0) && ((ret_str.Substring(0, 1) == " ") || ((ret_str.Substring(0, 1)) == "\t")))
                         {
                             /* strip out leading crap */
                             if (ret_str.Length > 1)

@@ -13,7 +13,7 @@ namespace PelnoVo.Tests
             Assert.True(PelnoVoGPIO.setGPIO("127.0.0.1", controller.port, "A", true));
             Assert.True(PelnoVoGPIO.getGPIO("127.0.0.1", controller.port, "A"));
             Assert.False(PelnoVoGPIO.getGPIO("127.0.0.1", controller.port, "B"));
-            Assert.False(PelnoVoGPIO.setGPIO("127.0.0.1", controller.port, "A", false));
+            Assert.True(PelnoVoGPIO.setGPIO("127.0.0.1", controller.port, "A", false));
             Assert.False(PelnoVoGPIO.getGPIO("127.0.0.1", controller.port, "A"));
         }
 

@@ -33,6 +33,11 @@ namespace PelnoVo.Tests
             Assert.Equal("a b", value);
             Assert.Equal("loop=1", qsrTools.f_pop_atrval("speed=2 loop=1", ref attribute, ref value));
             Assert.Equal("2", value);
+            Assert.Equal("", qsrTools.f_pop_atrval("speed=2 ", ref attribute, ref value));
+            Assert.Equal("2", value);
+            Assert.Equal("", qsrTools.f_pop_atrval("speed=", ref attribute, ref value));
+            Assert.Equal("speed", attribute);
+            Assert.Equal("", value);
         }
 
         [Fact]
@@ -63,6 +68,7 @@ namespace PelnoVo.Tests
             zenmerexPropertyBag bag = new zenmerexPropertyBag();
             bag.add("fileno", "7");
             Assert.Equal("cam007-$x.avi", qsrTools.parseTemplate("cam${fileno:z3}-$x${none}.avi", bag));
+            Assert.Equal("cost$", qsrTools.parseTemplate("cost$", bag));
 
             long time = new DateTime(2019, 3, 5, 9, 7, 3, DateTimeKind.Local).ToFileTime();
             Assert.Equal("05-03-2019_09-07-03_9_0012.mp4", mnetTemplateEval.template_evalWt(ref bag,
