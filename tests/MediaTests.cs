@@ -75,6 +75,9 @@ namespace PelnoVo.Tests
             Assert.Equal(1576081845, group.startTimestamp);
             Assert.Equal("/media/" + rec1 + "-STBD.mp4", group.getChannel("STBD").filename);
             Assert.Equal(2, folder.nFiles);
+
+            id = folder.addGroup("mgrp 1576083300 x y - \"" + rec2 + "\" \"/media/" + rec2 + ".ts\"");
+            Assert.Equal("/media/" + rec2 + ".ts", folder.mediaGroups[id].getChannel("-").filename);
         }
 
         [Fact]
@@ -106,8 +109,12 @@ namespace PelnoVo.Tests
             Assert.Equal(555, folder.findMedia(nav.navRecords[1], ref previous, ref next));
             Assert.Equal(60, folder.findMedia(nav.navRecords[2], ref previous, ref next));
             Assert.Equal(rec2, previous.baseFileName);
+            tbl_mediaRecord closest = null;
+            Assert.Equal(60, folder.findClosestMediaBeforeNav(nav.navRecords[2], ref closest));
+            Assert.Equal(rec2, closest.baseFileName);
             nav.navRecords[0].timestamp = 1576081800;
             Assert.Equal(-1, folder.findMedia(nav.navRecords[0], ref previous, ref next));
+            Assert.Equal(-1, folder.findClosestMediaBeforeNav(nav.navRecords[0], ref closest));
         }
 
         [Fact]
@@ -132,6 +139,11 @@ namespace PelnoVo.Tests
             typeof(w_mediaAudit).GetMethod("lv_navData_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
             Assert.Equal(rec2, form.selectedMediaGroupName);
             Assert.Equal(rec2, form.selectedMediaGroup.baseName);
+
+            w_mediaAudit noNav = new w_mediaAudit(media, "", "");
+            noNav.Show();
+            Assert.Empty(LogMapTests.Field<ListView>(noNav, "lv_navFiles").Items);
+            Assert.Empty(LogMapTests.Field<ListView>(noNav, "lv_navData").Items);
         }
 
         [Fact]

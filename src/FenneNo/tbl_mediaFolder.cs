@@ -146,9 +146,8 @@ namespace PelnoVo.FenneNo
             //
             tbl_mediaGroup gp = null;
             string dpath = qsrTools.dirname(mp4);
-            // The extension is taken as the last 4 characters, which fits ".mp4", ".mpg" and
-            // ".avi".
-            string fext = mp4.Substring(mp4.Length - 4);
+            // The extension of the named file, e.g. ".mp4" or ".ts".
+            string fext = Path.GetExtension(mp4);
             foreach( string ch in spx)
             {
                 string x;
@@ -298,32 +297,24 @@ namespace PelnoVo.FenneNo
             {
                 // A zero start timestamp means the record has no time and is skipped.
                 if (m.startTimestamp != 0)// not zero                
-                    if (m.startTimestamp >= aNav.timestamp)
+                    if (m.startTimestamp > aNav.timestamp)
                     {
-                        if (mr == null)
-                            mr = m;
-                        else if (m.startTimestamp < mr.startTimestamp)
-                            mr = m;
+                        // Media that starts after the nav time is skipped.
+                        continue;
                     }
                     else
                     {
                         if (mr == null)
                         {
                             mr = m;
-                            // If the first timed record already starts before the nav time, it is
-                            // taken at once.
-                            break;
                         }
                         else
                         {
-                            dist1 = mr.startTimestamp - aNav.timestamp;
+                            dist1 = aNav.timestamp - mr.startTimestamp;
                             dist2 = aNav.timestamp - m.startTimestamp;
                             //
-                            if (dist1 <= dist2)
-                                break;
-                            else
+                            if (dist2 < dist1)
                                 mr = m;
-                            break;
                         }// 2nd key no
                     }
             }//for each

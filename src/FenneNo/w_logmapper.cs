@@ -555,6 +555,7 @@ namespace PelnoVo.FenneNo
             }
             catch
             {
+                sle_skewTimeValue.Text = "0";
             }
         }
     }

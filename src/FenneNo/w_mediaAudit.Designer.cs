@@ -275,6 +275,8 @@ namespace PelnoVo.FenneNo
             // clear the list
             lv_groups.Items.Clear();
             lv_mediaList.Items.Clear();
+            lv_navFiles.Items.Clear();
+            lv_navData.Items.Clear();
             btn_scan_Click(null, null);
             btn_scanNav_Click(null, null);
         }

@@ -438,6 +438,7 @@ namespace PelnoVo.FenneNo
                     // previous one.
                     st_findTCin.Text = form.inpoint.ToString();
                 }
+                form.Dispose();
             }
         }
 
@@ -482,8 +483,7 @@ namespace PelnoVo.FenneNo
         }
 
         /// <summary>
-        /// Writes the event fields but keeps the dialog open. When the form is shown with
-        /// ShowDialog, setting DialogResult to OK ends the dialog.
+        /// Writes the event fields but keeps the dialog open.
         /// </summary>
         private void btn_saveNav_Click(object sender, EventArgs e)
         {
@@ -493,7 +493,6 @@ namespace PelnoVo.FenneNo
             sle_evCode.Text = m_navRecord.eventCode;
             sle_evType.Text = m_navRecord.eventType;
             sle_evComment.Text = m_navRecord.eventComment;
-            this.DialogResult = DialogResult.OK;
             btn_editNav.Enabled = true;
             btn_saveNav.Enabled = false;
             btn_cancelNav.Enabled = false;
