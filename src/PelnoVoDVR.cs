@@ -202,6 +202,7 @@ namespace PelnoVo
             {
                 if (m_encoderHandle != 0)
                 {
+                    PelnoVoDVR.mnapi_udp_close(m_encoderHandle);
                     m_encoderHandle = 0;
                 }
                 m_hSdk = 0;
@@ -388,11 +389,11 @@ namespace PelnoVo
                 m_bbLastQueryTime =							// Set time of last timecode update
                     (DateTime.Now.ToFileTime() / c_FileTimeMultipler);
                 m_bbTimecode = value;			// Save passed sunchronized timecode
-                // m_bbStartTime is the current Unix-epoch time in seconds plus the timecode; with
-                // a timecode of 12.7 and a current time of 1000000 seconds it becomes 1000012,
+                // m_bbStartTime is the current Unix-epoch time in seconds less the timecode; with
+                // a timecode of 12.7 and a current time of 1000000 seconds it becomes 999988,
                 // because the (int) cast drops the fraction.
                 m_bbStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / c_FileTimeMultipler)
-                    + (int)m_bbTimecode;	// Save the filetime value that timecode 0 relates to
+                    - (int)m_bbTimecode;	// Save the filetime value that timecode 0 relates to
             }
         }
         #endregion
@@ -611,8 +612,7 @@ namespace PelnoVo
                 szResponse = SendMediaNET(szCommand);
                 szCommand = "preview 0";                                                // close local display
                 szResponse = SendMediaNET(szCommand);
-                // The UDP handle from mnapi_udp_openEx is not passed to mnapi_udp_close here; only
-                // the flag is cleared.
+                PelnoVoDVR.mnapi_udp_close(m_encoderHandle);
                 m_encoderHandle = 0;	// to indicate file is closed
                 ib_isFileRecording = false;
                 m_errMessage = "OK";
@@ -1013,16 +1013,19 @@ namespace PelnoVo
 
         override public bool StillSave(string asFilename)
         {
-            // The move is attempted only when the name differs; failures such as a missing source
-            // or an existing target are ignored, and the method always reports success.
+            // The move is attempted only when the name differs; a failure such as a missing source
+            // or an existing target is reported with its message.
             if (m_stillName != asFilename)
             {
                 try
                 {
                     System.IO.File.Move(m_stillName, asFilename);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    m_errMessage = ex.Message;
+                    m_errCode = 0xFFFF;			// Could not find specific code
+                    return false;
                 }
             }
             m_errMessage = "OK";
@@ -1036,15 +1039,24 @@ namespace PelnoVo
             // You have already told encoder/s where to record context, mode params
             m_errMessage = "OK";
             m_errCode = 0;
-            // Succeeds only once; while m_clipEncoderHandle is already 1 it returns false, though
-            // m_errMessage has already been set to "OK".
+            // Succeeds only once; while m_clipEncoderHandle is already 1 it returns false.
             if ((m_hSdk != 0) && (m_encoderHandle != 0) && (m_clipEncoderHandle != 1))
             {
                 m_clipEncoderHandle = 1;	// to indicate clip is open
                 return true;
             }
-            else
+            else if ((m_hSdk == 0) || (m_encoderHandle == 0))
+            {
+                m_errMessage = "Not Open";
+                m_errCode = 256;
                 return false;
+            }
+            else
+            {
+                m_errMessage = "Clip Already Open";
+                m_errCode = 257;
+                return false;
+            }
         }    // L__ClipOpen
 
         override public bool ClipRecord()								// Start/Resume recording Clip

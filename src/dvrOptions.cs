@@ -656,9 +656,7 @@ namespace PelnoVo {
             gb_alwaysOnTop           = QSRRegistry.getBool(a_regKey, a_registryBase, "gb_alwaysOnTop", false);
             
             gb_enableRemote          = QSRRegistry.getBool(a_regKey, a_registryBase, "gb_enableRemote", true);
-            // The fallback here is false, while the field starts as true, so a missing value turns
-            // resizing off.
-            gb_allowResize           = QSRRegistry.getBool(a_regKey, a_registryBase, "gb_allowResize", false);
+            gb_allowResize           = QSRRegistry.getBool(a_regKey, a_registryBase, "gb_allowResize", true);
             gb_preserveVideoAspect   = QSRRegistry.getBool(a_regKey, a_registryBase, "gb_preserveVideoAspect", gb_preserveVideoAspect);
             gb_videoAspect4x3        = QSRRegistry.getBool(a_regKey, a_registryBase, "gb_videoAspect4x3", gb_videoAspect4x3);
 

@@ -32,6 +32,13 @@ namespace PelnoVo.Tests
             Assert.True(dvr.Stop());
             dvr.Close();
             Assert.False(dvr.isOpen());
+            int fds = Directory.GetFiles("/proc/self/fd").Length;
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(dvr.Open());
+                dvr.Close();
+            }
+            Assert.Equal(fds, Directory.GetFiles("/proc/self/fd").Length);
 
             Assert.True(File.Exists(Path.Combine(dir, "cam1.mp4")));
             Assert.Equal(new[] { "preview emulate", "set saveRegBackup" }, dvri.received.GetRange(0, 2));
@@ -53,6 +60,8 @@ namespace PelnoVo.Tests
             Assert.Equal(1, dvr.stillNumber);
             Assert.True(dvr.StillSave(dir + "/kept.jpg"));
             Assert.True(File.Exists(dir + "/kept.jpg"));
+            Assert.False(dvr.StillSave(dir + "/again.jpg"));
+            Assert.NotEqual(0, dvr.getErrorCode());
         }
 
         [Fact]
@@ -67,6 +76,7 @@ namespace PelnoVo.Tests
 
             Assert.True(dvr.ClipOpen());
             Assert.False(dvr.ClipOpen());
+            Assert.Equal("Clip Already Open", dvr.getErrorMessage());
             Assert.True(dvr.ClipRecord());
             Assert.Equal(dir + "/clip004.mpg", dvr.clipName);
             Assert.True(File.Exists(dvr.clipName));
@@ -82,6 +92,10 @@ namespace PelnoVo.Tests
             Assert.Equal("BlackBox Already Active", dvr.getErrorMessage());
             Assert.True(dvr.BlackBoxStop());
             Assert.True(dvr.BlackBoxClose());
+
+            long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            dvr.blackboxTimecode = 100;
+            Assert.InRange(LogMapTests.Field<long>(dvr, "m_bbStartTime"), now - 102, now - 98);
         }
 
         [Fact]
@@ -93,6 +107,8 @@ namespace PelnoVo.Tests
             Assert.Equal("Not Open", dvr.getErrorMessage());
             Assert.Equal(PelnoVoEncoderErrorCode.E_NOTOPEN, dvr.getErrorCode());
             Assert.False(dvr.Still("/tmp/x.jpg"));
+            Assert.False(dvr.ClipOpen());
+            Assert.Equal("Not Open", dvr.getErrorMessage());
 
             Assert.True(dvr.Open());
             Assert.False(dvr.Open());
