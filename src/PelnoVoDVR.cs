@@ -403,7 +403,8 @@ namespace PelnoVo
             get { return (m_w1Hnd); }
             set
             {
-                // Setting the same handle again sends nothing and reports code 0 as "AlreadyOpen".
+                // Setting the same handle again sends nothing and reports E_SUCCESS as
+                // "AlreadyOpen".
                 if (m_w1Hnd != value)
                 {	// change preview window
                     m_w1Hnd = value;
@@ -422,33 +423,33 @@ namespace PelnoVo
                         {
                             case "CINSP: set preview REMOTE OK":
                                 m_errMessage = "Encoder Open OK";
-                                m_errCode = 0;
+                                m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                                 break;
                             case "CINSP: set preview LOCAL OK":
                                 m_errMessage = "Encoder Open OK : PreviewDisabled";
-                                m_errCode = 4097;
+                                m_errCode = PelnoVoEncoderErrorCode.E_NOPREVIEW;
                                 break;
                             case "CINSP: set preview FAILED":
                                 m_errMessage = "Encoder Open OK : PreviewFailed";
-                                m_errCode = 4097;
+                                m_errCode = PelnoVoEncoderErrorCode.E_NOPREVIEW;
                                 break;
                             default:
                                 m_errMessage = "No Response";
-                                m_errCode = 256;
+                                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                                 break;
                         }
                     }
                     else
                     {
                         m_errMessage = "Not Open";
-                        m_errCode = 256;
+                        m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                     }
 
                 }
                 else
                 {
                     m_errMessage = "Encoder Preview AlreadyOpen";
-                    m_errCode = 0; // return value.NoError
+                    m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                 }
             }
         }
@@ -479,7 +480,7 @@ namespace PelnoVo
                 if (m_encoderHandle != 0)
                 {
                     m_errMessage = "Encoder Already Open";
-                    m_errCode = 257;
+                    m_errCode = PelnoVoEncoderErrorCode.E_ALREADYOPEN;
                     return false;
                 }
                 // A failed LAN ping returns before any UDP handle is opened, so nothing is left to
@@ -487,7 +488,7 @@ namespace PelnoVo
                 if (PelnoVoLanProbe.ping(m_encoderIP) == false)
                 {
                     m_errMessage = "Encoder NotResponding";
-                    m_errCode = 3;
+                    m_errCode = PelnoVoEncoderErrorCode.E_CONNECT;
                     return false;
                 }
 
@@ -509,19 +510,19 @@ namespace PelnoVo
                     {
                         case "CINSP: set preview REMOTE OK":
                             m_errMessage = "Encoder Open OK";
-                            m_errCode = 0;
+                            m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                             break;
                         // Only the "REMOTE OK" reply counts as success; the other replies close
                         // the handle and reset it to 0 so a later Open can try again.
                         case "CINSP: set preview LOCAL OK":
                             m_errMessage = "DVRi GetPreview(" + m_w1Hnd.ToString() + ") Refused";
-                            m_errCode = 4097;
+                            m_errCode = PelnoVoEncoderErrorCode.E_NOPREVIEW;
                             PelnoVoDVR.mnapi_udp_close(m_encoderHandle);
                             m_encoderHandle = 0;
                             return false;
                         case "CINSP: set preview FAILED":
                             m_errMessage = "DVRi GetPreview Failed";
-                            m_errCode = 4097;
+                            m_errCode = PelnoVoEncoderErrorCode.E_NOPREVIEW;
                             PelnoVoDVR.mnapi_udp_close(m_encoderHandle);
                             m_encoderHandle = 0;
                             return false;
@@ -530,7 +531,7 @@ namespace PelnoVo
                                 m_errMessage = "DVRi Not Responding [" + szRsp + "]";
                             else
                                 m_errMessage = "DVRi OffLine";
-                            m_errCode = 3;
+                            m_errCode = PelnoVoEncoderErrorCode.E_CONNECT;
                             PelnoVoDVR.mnapi_udp_close(m_encoderHandle);
                             m_encoderHandle = 0;
                             return false;
@@ -569,7 +570,7 @@ namespace PelnoVo
                     // rejected some of the parameters.
                     szRsp = SendMediaNET(szCmd);
                     m_errMessage = "DVRi Ready";
-                    m_errCode = 0;
+                    m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                     if (m_encoderUseUdp)
                     {
                         // A remote DVR must send signals to this machine's LAN address; a local
@@ -585,12 +586,12 @@ namespace PelnoVo
                 else
                 {
                     m_errMessage = "Could not initialise UDP Port";
-                    m_errCode = 3;
+                    m_errCode = PelnoVoEncoderErrorCode.E_CONNECT;
                     return false;
                 }
             }
             m_errMessage = "DVRi SDK Failed to Initialise";
-            m_errCode = 6;
+            m_errCode = PelnoVoEncoderErrorCode.E_INITFAILED;
             return false;
         }
 
@@ -616,12 +617,12 @@ namespace PelnoVo
                 m_encoderHandle = 0;	// to indicate file is closed
                 ib_isFileRecording = false;
                 m_errMessage = "OK";
-                m_errCode = 0;
+                m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
             }
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
             }
         }
         #endregion
@@ -660,7 +661,7 @@ namespace PelnoVo
                 if (ib_isFileRecording)
                 {
                     m_errMessage = "Record Already Active";
-                    m_errCode = 513;
+                    m_errCode = PelnoVoEncoderErrorCode.E_ALREADYRECORDING;
                     return false;
                 }
                 string szCommand, szResponse;
@@ -677,27 +678,27 @@ namespace PelnoVo
                 szCommand = "record";
                 szResponse = SendMediaNET(szCommand);
                 // Success needs the exact reply "CINSP: RECORD ok"; any other text, including an
-                // empty one, becomes m_errMessage with code 512.
+                // empty one, becomes m_errMessage with E_RECORD_FAILED.
                 if (szResponse != "CINSP: RECORD ok")
                 {
                     m_errMessage = szResponse;
-                    m_errCode = 512;
+                    m_errCode = PelnoVoEncoderErrorCode.E_RECORD_FAILED;
                     return false;
                 }
                 else
                 {
                     ib_isFileRecording = true;
                     m_errMessage = "OK";
-                    m_errCode = 0;
+                    m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                     m_errMessage = szResponse;
-                    m_errCode = 0;
+                    m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                     return true;
                 }
             }
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
         }	// L__Record
@@ -712,7 +713,7 @@ namespace PelnoVo
                 if (ib_isFileRecording)
                 {
                     m_errMessage = "Record Already Active";
-                    m_errCode = 513;
+                    m_errCode = PelnoVoEncoderErrorCode.E_ALREADYRECORDING;
                     return false;
                 }
                 else
@@ -732,14 +733,14 @@ namespace PelnoVo
                     {
                         ib_isFileRecording = true;
                         m_errMessage = "OK";
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
                     }
                     else
                     {
                         ib_isFileRecording = false;
                         m_errMessage = szResponse;
-                        m_errCode = 512;
+                        m_errCode = PelnoVoEncoderErrorCode.E_RECORD_FAILED;
                         return false;
 
                     }
@@ -748,7 +749,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
 
@@ -764,7 +765,7 @@ namespace PelnoVo
                 if (ib_isFileRecording)
                 {
                     m_errMessage = "Record Already Active";
-                    m_errCode = 513;
+                    m_errCode = PelnoVoEncoderErrorCode.E_ALREADYRECORDING;
                     return false;
                 }
                 else
@@ -782,14 +783,14 @@ namespace PelnoVo
                     if (szResponse != "CINSP: RECORD ok")
                     {
                         m_errMessage = szResponse;
-                        m_errCode = 512;
+                        m_errCode = PelnoVoEncoderErrorCode.E_RECORD_FAILED;
                         return false;
                     }
                     else
                     {
                         ib_isFileRecording = true;
                         m_errMessage = "OK";
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
                     }
                 }
@@ -797,7 +798,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
         }	// L__Record
@@ -805,7 +806,7 @@ namespace PelnoVo
         override public bool Pause()// Switch temporarily between recording and NOT recording
         {   // or return an error
             m_errMessage = "Not Supported";
-            m_errCode = 4096;
+            m_errCode = PelnoVoEncoderErrorCode.E_UNSUPPORTED;
             return false;
         }	// L__Pause
 
@@ -818,20 +819,20 @@ namespace PelnoVo
                     SendMediaNET("stop");
                     ib_isFileRecording = false;
                     m_errMessage = "OK";
-                    m_errCode = 0;
+                    m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                     return true;
                 }
                 else
                 {
                     m_errMessage = "Not Recording";
-                    m_errCode = 514;
+                    m_errCode = PelnoVoEncoderErrorCode.E_NOTRECORDING;
                     return false;
                 }
             }
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
         }	// L__Stop
@@ -915,7 +916,7 @@ namespace PelnoVo
                         {
                             m_stillNumber = 0;
                         }
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
                     }
                 }
@@ -923,7 +924,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
         }	// L__Still
@@ -986,7 +987,7 @@ namespace PelnoVo
                         {
                             m_stillName = "";
                         }
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         m_errMessage = szResponse;
                         szCommand = "get sequence_no";
                         szResponse = SendMediaNET(szCommand);
@@ -998,7 +999,7 @@ namespace PelnoVo
                         {
                             m_stillNumber = 0;
                         }
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
                     }
                 }
@@ -1006,7 +1007,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
         }	// L__StillRequest
@@ -1024,12 +1025,12 @@ namespace PelnoVo
                 catch (Exception ex)
                 {
                     m_errMessage = ex.Message;
-                    m_errCode = 0xFFFF;			// Could not find specific code
+                    m_errCode = PelnoVoEncoderErrorCode.E_UNKNOWN;			// Could not find specific code
                     return false;
                 }
             }
             m_errMessage = "OK";
-            m_errCode = 0;
+            m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
             return true;
         }
         #endregion
@@ -1038,7 +1039,7 @@ namespace PelnoVo
         {
             // You have already told encoder/s where to record context, mode params
             m_errMessage = "OK";
-            m_errCode = 0;
+            m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
             // Succeeds only once; while m_clipEncoderHandle is already 1 it returns false.
             if ((m_hSdk != 0) && (m_encoderHandle != 0) && (m_clipEncoderHandle != 1))
             {
@@ -1048,13 +1049,13 @@ namespace PelnoVo
             else if ((m_hSdk == 0) || (m_encoderHandle == 0))
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
             else
             {
                 m_errMessage = "Clip Already Open";
-                m_errCode = 257;
+                m_errCode = PelnoVoEncoderErrorCode.E_ALREADYOPEN;
                 return false;
             }
         }    // L__ClipOpen
@@ -1066,7 +1067,7 @@ namespace PelnoVo
                 if (ib_isClipRecording)
                 {
                     m_errMessage = "Record Already Active";
-                    m_errCode = 513;
+                    m_errCode = PelnoVoEncoderErrorCode.E_ALREADYRECORDING;
                     return false;
                 }
                 else
@@ -1099,19 +1100,19 @@ namespace PelnoVo
                     if (!szResponse.StartsWith("CINSP: CLIPSTART ok", StringComparison.Ordinal))
                     {
                         m_errMessage = szResponse;
-                        m_errCode = 512;
+                        m_errCode = PelnoVoEncoderErrorCode.E_RECORD_FAILED;
                         return false;
                     }
                     else
                     {
                         ib_isClipRecording = true;
                         // The start time is whole seconds since the Unix epoch, in UTC.
-                        m_clipStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / 10000000);
+                        m_clipStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / c_FileTimeMultipler);
                         m_clipName = szClipName;
 
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         m_errMessage = szResponse;
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
                     }
                 }
@@ -1119,7 +1120,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
         }	// L__ClipRecord
@@ -1135,7 +1136,7 @@ namespace PelnoVo
                 if (ib_isClipRecording)
                 {
                     m_errMessage = "Record Already Active";
-                    m_errCode = 513;
+                    m_errCode = PelnoVoEncoderErrorCode.E_ALREADYRECORDING;
                     return false;
                 }
                 else
@@ -1163,17 +1164,17 @@ namespace PelnoVo
                     if (szResponse.StartsWith("CINSP: CLIPSTART ok", StringComparison.Ordinal))
                     {
                         ib_isClipRecording = true;
-                        m_clipStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / 10000000);
+                        m_clipStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / c_FileTimeMultipler);
                         m_clipName = szClipName;
                         m_errMessage = "OK";
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
                     }
                     else
                     {
                         ib_isClipRecording = false;
                         m_errMessage = szResponse;
-                        m_errCode = 512;
+                        m_errCode = PelnoVoEncoderErrorCode.E_RECORD_FAILED;
                         return false;
 
                     }
@@ -1182,7 +1183,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
 
@@ -1198,7 +1199,7 @@ namespace PelnoVo
                 if (ib_isClipRecording)
                 {
                     m_errMessage = "Record Already Active";
-                    m_errCode = 513;
+                    m_errCode = PelnoVoEncoderErrorCode.E_ALREADYRECORDING;
                     return false;
                 }
                 else
@@ -1226,16 +1227,16 @@ namespace PelnoVo
                     if (!szResponse.StartsWith("CINSP: CLIPSTART ok", StringComparison.Ordinal))
                     {
                         m_errMessage = szResponse;
-                        m_errCode = 512;
+                        m_errCode = PelnoVoEncoderErrorCode.E_RECORD_FAILED;
                         return false;
                     }
                     else
                     {
                         ib_isClipRecording = true;
-                        m_clipStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / 10000000);
+                        m_clipStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / c_FileTimeMultipler);
                         m_clipName = szClipName;
                         m_errMessage = "OK";
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
                     }
                 }
@@ -1243,7 +1244,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
 
@@ -1260,20 +1261,20 @@ namespace PelnoVo
                     SendMediaNET("clipstop");
                     ib_isClipRecording = false;
                     m_errMessage = "OK";
-                    m_errCode = 0;
+                    m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                     return true;
                 }
                 else
                 {
                     m_errMessage = "Not Recording";
-                    m_errCode = 514;
+                    m_errCode = PelnoVoEncoderErrorCode.E_NOTRECORDING;
                     return false;
                 }
             }
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
         }	// L__ClipStop
@@ -1282,7 +1283,7 @@ namespace PelnoVo
         override public bool ClipClose()								// Configure file output
         {
             m_errMessage = "OK";
-            m_errCode = 0;
+            m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
             m_clipEncoderHandle = 0;	// to indicate file is closed
             return true;
         }   // L__ClipClose
@@ -1296,19 +1297,19 @@ namespace PelnoVo
             {
                 m_blackboxEncoderHandle = 1;	// to indicate blackbox is open
                 m_errMessage = "OK";
-                m_errCode = 0;
+                m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                 return true;
             }
             else if (m_blackboxEncoderHandle != 0)
             {
                 m_errMessage = "BlackBox Already Open";
-                m_errCode = 257;
+                m_errCode = PelnoVoEncoderErrorCode.E_ALREADYOPEN;
                 return false;
             }
             else
             {
                 m_errMessage = "Unsupported";
-                m_errCode = 4096;
+                m_errCode = PelnoVoEncoderErrorCode.E_UNSUPPORTED;
                 return false;
             }
         }	// L__BlackBoxOpen
@@ -1320,7 +1321,7 @@ namespace PelnoVo
                 if (ib_isBlackboxRecording)
                 {
                     m_errMessage = "BlackBox Already Active";
-                    m_errCode = 513;
+                    m_errCode = PelnoVoEncoderErrorCode.E_ALREADYRECORDING;
                     return false;
                 }
                 else
@@ -1330,21 +1331,21 @@ namespace PelnoVo
                     szCommand = "bbstart";
                     szResponse = SendMediaNET(szCommand);
                     // With no encoder handle, the empty reply fails this test and is reported with
-                    // code 512.
+                    // E_RECORD_FAILED.
                     if (!szResponse.StartsWith("CINSP: BBSTART ok", StringComparison.Ordinal))
                     {
                         m_errMessage = szResponse;
-                        m_errCode = 512;
+                        m_errCode = PelnoVoEncoderErrorCode.E_RECORD_FAILED;
                         return false;
                     }
                     else
                     {
                         ib_isBlackboxRecording = true;
-                        m_bbStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / 10000000);
+                        m_bbStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / c_FileTimeMultipler);
                         // The black-box file name is taken to be everything after the 17-character
                         // "CINSP: BBSTART ok" prefix.
                         m_bbName = szResponse.Substring(17);
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         m_errMessage = szResponse;
                         return true;
                     }
@@ -1353,7 +1354,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
 
@@ -1366,7 +1367,7 @@ namespace PelnoVo
                 if (ib_isBlackboxRecording == false)
                 {
                     m_errMessage = "Not Recording";
-                    m_errCode = 514;
+                    m_errCode = PelnoVoEncoderErrorCode.E_NOTRECORDING;
                     return false;
                 }
                 else
@@ -1380,13 +1381,13 @@ namespace PelnoVo
                         m_errMessage = szResponse;
                         // Any reply other than "BBSTOP ok" leaves ib_isBlackboxRecording true, so
                         // stop can be retried.
-                        m_errCode = 0xFFFF;			// Could not find specific code
+                        m_errCode = PelnoVoEncoderErrorCode.E_UNKNOWN;			// Could not find specific code
                         return false;
                     }
                     else
                     {
                         ib_isBlackboxRecording = false;
-                        m_errCode = 0;
+                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         m_errMessage = "OK";
                         return true;
                     }
@@ -1395,7 +1396,7 @@ namespace PelnoVo
             else
             {
                 m_errMessage = "Not Open";
-                m_errCode = 256;
+                m_errCode = PelnoVoEncoderErrorCode.E_NOTOPEN;
                 return false;
             }
         }	// L__BlackBoxStop
@@ -1403,7 +1404,7 @@ namespace PelnoVo
         override public bool BlackBoxClose()							// Configure BlackBox output
         {
             m_errMessage = "OK";
-            m_errCode = 0;
+            m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
             m_blackboxEncoderHandle = 0;	// to indicate blackbox is closed
             return true;
         }   // L__BlackBoxClose
