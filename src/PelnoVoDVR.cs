@@ -183,8 +183,7 @@ namespace PelnoVo
         {
             get
             {
-                string sz = "1.0";
-                return sz;
+                return "1.0";
             }
         }
 
@@ -211,19 +210,18 @@ namespace PelnoVo
 
         private string SendMediaNET(string szCommand)
         {
-            // The 1500 is passed as the wTimeOut argument of mnapi_send_udpcmdEx; the parameter
-            // name says seconds but the SDK's unit is not shown here.
+            // The 1500 is passed as the wTimeOut argument of mnapi_send_udpcmdEx, in milliseconds.
             return SendMediaNETex(szCommand, 1500);
         }	// L__SendMediaNET
 
-        private string SendMediaNETex(string szCommand, int timeOutSeconds)
+        private string SendMediaNETex(string szCommand, int timeOutMilliseconds)
         {
             StringBuilder szResult = new StringBuilder(4096); // 4096 == maxBuffer;
             string retVal;
 
             if (m_encoderHandle != 0)
             {
-                PelnoVoDVR.mnapi_send_udpcmdEx(m_encoderIP, m_encoderCmd, szCommand, timeOutSeconds, szResult);
+                PelnoVoDVR.mnapi_send_udpcmdEx(m_encoderIP, m_encoderCmd, szCommand, timeOutMilliseconds, szResult);
                 retVal = szResult.ToString();
                 // Trailing CR/LF are trimmed so replies can be compared with exact strings such as
                 // "CINSP: RECORD ok" in the switch and equality tests below.
@@ -688,8 +686,6 @@ namespace PelnoVo
                 else
                 {
                     ib_isFileRecording = true;
-                    m_errMessage = "OK";
-                    m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                     m_errMessage = szResponse;
                     m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                     return true;
@@ -882,18 +878,16 @@ namespace PelnoVo
                                     i.Save(m_stillName, System.Drawing.Imaging.ImageFormat.Jpeg);
                                     // The image must be disposed before the delete, because
                                     // Image.FromFile keeps the source file locked until disposal.
-                                    i.Dispose(); i = null;  // Closing
-                                    i = null;// release the image processing resources!!
+                                    i.Dispose();  // Closing
                                     // A failed delete leaves the .bmp behind but does not fail the
                                     // still, since the JPEG already exists.
                                     try
                                     {
                                         System.IO.File.Delete(bmp_stillName);
                                     }
-                                    catch (System.Exception doesnotmatter)
+                                    catch (System.Exception)
                                     {
                                         //suppress it and move on
-                                        string msg; msg = doesnotmatter.Message; // To supress warning
                                     }
                                 }
                             }
@@ -968,16 +962,14 @@ namespace PelnoVo
                                 {
                                     Image i = Image.FromFile(bmp_stillName);
                                     i.Save(m_stillName, System.Drawing.Imaging.ImageFormat.Jpeg);
-                                    i.Dispose(); i = null;  // Closing
-                                    i = null;// release the image processing resources!!
+                                    i.Dispose();  // Closing
                                     try
                                     {
                                         System.IO.File.Delete(bmp_stillName);
                                     }
-                                    catch (System.Exception doesnotmatter)
+                                    catch (System.Exception)
                                     {
                                         //suppress it and move on
-                                        string msg; msg = doesnotmatter.Message; // To supress warning
                                     }
                                 }
                             }
@@ -999,7 +991,6 @@ namespace PelnoVo
                         {
                             m_stillNumber = 0;
                         }
-                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
                     }
                 }
@@ -1110,7 +1101,6 @@ namespace PelnoVo
                         m_clipStartTime = (int)((DateTime.Now.ToFileTimeUtc() - c_UnixTimeOffset) / c_FileTimeMultipler);
                         m_clipName = szClipName;
 
-                        m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         m_errMessage = szResponse;
                         m_errCode = PelnoVoEncoderErrorCode.E_SUCCESS;
                         return true;
