@@ -39,8 +39,7 @@ namespace PelnoVo.FenneNo
         {
             get
             {
-                string[] ss = this.mediaChannels.Select(x => x.channel).ToArray();
-                return ss;
+                return this.mediaChannels.Select(x => x.channel).ToArray();
             }
         }
 
@@ -56,7 +55,7 @@ namespace PelnoVo.FenneNo
         /// <summary>
         /// A copy, so callers can enumerate it while the group changes.
         /// </summary>
-        public tbl_mediaRecord[] allChannels { get { tbl_mediaRecord[] recs = mediaChannels.ToArray(); return recs; } }
+        public tbl_mediaRecord[] allChannels { get { return mediaChannels.ToArray(); } }
 
         // ctor
         public tbl_mediaGroup(string aMediaGroupBaseName)

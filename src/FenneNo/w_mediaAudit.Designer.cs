@@ -251,12 +251,9 @@ namespace PelnoVo.FenneNo
             if (lv_groups.SelectedIndices.Count > 0)
             {
                 System.Windows.Forms.ListViewItem lvi = lv_groups.SelectedItems[0];
-                string idx = lvi.SubItems[0].Text; // our index
                 string date = lvi.SubItems[1].Text; // date
                 string time = lvi.SubItems[2].Text; // time
                 string template = lvi.SubItems[3].Text; // template
-                string chans = lvi.SubItems[4].Text; // channels
-                string tstamp = lvi.SubItems[5].Text; // timestamp
 
                 m_selectedMediaGroupName = date + " " + time + "-000-" + template;
                 m_selectedMediaGroup = ((tbl_mediaGroup)lvi.Tag);
@@ -285,7 +282,6 @@ namespace PelnoVo.FenneNo
         {
             if (lv_navFiles.SelectedItems.Count > 0)
             {
-                int sel = lv_navFiles.SelectedItems[0].Index;
                 m_selectedNavFileName = lv_navFiles.SelectedItems[0].SubItems[1].Text;
                 m_selectedNavFile = new tbl_navFile(m_selectedNavFileName, true);
                 lv_navData.Items.Clear();
@@ -333,18 +329,6 @@ namespace PelnoVo.FenneNo
             if (lv_navData.SelectedIndices.Count > 0)
             {
                 System.Windows.Forms.ListViewItem lvi = lv_navData.SelectedItems[0];
-                string idx      = lvi.SubItems[0].Text; // our index
-                string date     = lvi.SubItems[1].Text; // date
-                string time     = lvi.SubItems[2].Text; // time
-                string E        = lvi.SubItems[3].Text; // KP
-                string N        = lvi.SubItems[4].Text; // DCC
-                string fn       = lvi.SubItems[5].Text; // eastings
-                string seqix    = lvi.SubItems[6].Text; // northings
-                string seqno    = lvi.SubItems[7].Text; // nav segment
-                string mseqno   = lvi.SubItems[8].Text; // timestamp
-                string tc       = lvi.SubItems[9].Text; // media segment
-                string media    = lvi.SubItems[10].Text; // tc-in
-
                 m_selectedMediaGroupName = lvi.SubItems[11].Text; // media file
                 m_selectedMediaGroup = ((tbl_mediaGroup)lvi.Tag);
 
