@@ -78,7 +78,7 @@ namespace PelnoVo.FenneNo
 
         foreach(tbl_logMapFile.tbl_csvMapping lo_map in aMap.csvLogMap)
         {
-          if(lo_map.csvFieldIndex == 0)
+          if(lo_map.csvFieldIndex == tbl_logMapFile.C_CSV_DATE)
           {
               // CSV row 0 is the date column and row 1 the time column. A mapping to field 0 (the
               // log timestamp) satisfies them only if at least one class has a date stamp; any
@@ -89,7 +89,7 @@ namespace PelnoVo.FenneNo
                   lb_dateAssigned = true;
               }
           }
-          else if(lo_map.csvFieldIndex == 1)
+          else if(lo_map.csvFieldIndex == tbl_logMapFile.C_CSV_TIME)
           {
               if(lo_map.logClassFieldIndex == 0 && lb_timeStampSource == true
               || lo_map.logClassFieldIndex != 0)
@@ -174,7 +174,7 @@ namespace PelnoVo.FenneNo
               // time); any higher CSV row disables MAP.
               if(lv_logClassFields.SelectedItems[0].SubItems[1].Text == "$logTime$")
               {
-                  if(this.lv_csvFields.SelectedIndices[0] > 1)
+                  if(this.lv_csvFields.SelectedIndices[0] > tbl_logMapFile.C_CSV_TIME)
                   {
                       this.btn_useSelected.Enabled = false;
                   }
@@ -276,7 +276,7 @@ namespace PelnoVo.FenneNo
         {
             if(lv_logClassFields.SelectedItems[0].SubItems[1].Text == "$logTime$")
             {
-                if(this.lv_csvFields.SelectedIndices[0] > 1)
+                if(this.lv_csvFields.SelectedIndices[0] > tbl_logMapFile.C_CSV_TIME)
                 {
                     this.btn_useSelected.Enabled = false;
                 }
@@ -413,7 +413,7 @@ namespace PelnoVo.FenneNo
       }
       int li_csvField = this.lv_csvFields.SelectedItems[0].Index;
 
-      if (li_csvField == 0)
+      if (li_csvField == tbl_logMapFile.C_CSV_DATE)
       {
           // Mapping date to field 0 counts only when some log class carries a date stamp, read
           // here from the no-timestamp warning's visibility; otherwise the date warning stays up.
@@ -423,7 +423,7 @@ namespace PelnoVo.FenneNo
               st_warn_date.Visible = false;
           }
       }
-      if (li_csvField == 1)
+      if (li_csvField == tbl_logMapFile.C_CSV_TIME)
       {
           if ((li_logClassField == 0 && st_warn_noTimestamp.Visible == false)
           || li_logClassField != 0)
@@ -458,11 +458,11 @@ namespace PelnoVo.FenneNo
       int li_csvField = this.lv_csvFields.SelectedItems[0].Index;
 
       // Clearing the date or time row brings its warning back, whatever it was mapped to before.
-      if(li_csvField == 0)
+      if(li_csvField == tbl_logMapFile.C_CSV_DATE)
       {
           st_warn_date.Visible = true;
       }
-      if(li_csvField == 1)
+      if(li_csvField == tbl_logMapFile.C_CSV_TIME)
       {
           st_warn_time.Visible = true;
       }
