@@ -801,9 +801,7 @@ namespace PelnoVo
 
         override public bool Pause()// Switch temporarily between recording and NOT recording
         {   // or return an error
-            m_errMessage = "Not Supported";
-            m_errCode = PelnoVoEncoderErrorCode.E_UNSUPPORTED;
-            return false;
+            return unsupported();
         }	// L__Pause
 
         override public bool Stop()							// Stop recording files
